@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
 
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -109,11 +111,36 @@ namespace InventoryManager
             excelApp.Visible = true;
         }
 
+        /**
+         * Eksportere alle produktene til InventoryManager.csv, feltene skilles med semikolon
+        */
+
         public void exportToCSV(List<Product> myProducts)
         {
+            // headere, de samme som i excel-arket:
+            List<string> lines = new List<string>();
+            lines.Add("Varenummer;Leverandør;Varenavn;Antall varer;MVA;Pris pakn.type");
+
+            // alle produktene, også de med 0 varer på lager
+            foreach (Product p in myProducts)
+            {
+                lines.Add(p.varenummer + ";" + p.leverandor + ";" + p.varenavn + ";" + p.antallVarer + ";" + p.mva + ";" + p.prisPaknType);
+            }
+
+            File.WriteAllLines("InventoryManager.csv", lines);
         }
+
+        /**
+         * Eksportere alle produktene til InventoryManager.xml, ett element per produkt
+        */
+
         public void exportToXML(List<Product> myProducts)
         {
+            XmlSerializer serializer = new XmlSerializer(typeof(List<Product>));
+            using (StreamWriter writer = new StreamWriter("InventoryManager.xml"))
+            {
+                serializer.Serialize(writer, myProducts);
+            }
         }
     }
 }
