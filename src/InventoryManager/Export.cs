@@ -28,7 +28,7 @@ namespace InventoryManager
 
             // Overskrift/tittel på arket:
             workSheet.Cells[1, 1].Font.Bold = true;
-            workSheet.Cells[1, 1].Font.size = 20;
+            workSheet.Cells[1, 1].Font.Size = 20;
             workSheet.Cells[1, 1].Font.Name = "Tahoma";
             workSheet.Cells[1, 1] = "InventoryManager";
             workSheet.Columns[1].ColumnWidth = 12;
